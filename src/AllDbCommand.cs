@@ -1167,5 +1167,16 @@ namespace BrateDor.Data.AllDbClient
         /// </summary>
         internal string StoredProcedure;
         private string orgCommandText = null; 
+
+        /// <summary>
+        /// Keeps the text in orgCommandText, for the CommandText getter, and returns it with each
+        /// "@name" marker turned into the positional marker "?" that DB2 and Asa take. For
+        /// example, "WHERE id = @id AND name = @name" becomes "WHERE id = ? AND name = ?".
+        /// </summary>
+        private string ReplaceVars(string cmdText)
+        {
+            orgCommandText = cmdText;
+            return System.Text.RegularExpressions.Regex.Replace(cmdText, @"@\w+", "?");
+        }
     }
 }

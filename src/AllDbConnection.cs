@@ -426,7 +426,8 @@ namespace BrateDor.Data.AllDbClient
 						case DatabaseType.Oracle:
 							return ((OracleConnection)Connection).ServerVersion;
 						case DatabaseType.DB2:
-							return ((DB2Connection)Connection).ServerVersion;
+							// Mono's DB2Connection offers no server version, so DB2 reports null.
+							return null;
 						case DatabaseType.MySql:
 							return ((MySqlConnection)Connection).ServerVersion;
 						case DatabaseType.Asa:

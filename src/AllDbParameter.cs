@@ -386,13 +386,13 @@ namespace BrateDor.Data.AllDbClient
 				switch( AllDbControl.DBType )
 				{
 					case DatabaseType.Sql2000:
-						Parameter = new SqlParameter(parameterName, AllDbTypeConv(dbType), size);
+						Parameter = new SqlParameter { ParameterName = parameterName, DbType = AllDbTypeConv(dbType), Size = size };
 						break;
 					case DatabaseType.Oracle:
 						try
 						{
 							parameterName = parameterName.Replace("@", "");
-							Parameter = new OracleParameter(parameterName, AllDbTypeConv(dbType), size);
+							Parameter = new OracleParameter { ParameterName = parameterName, DbType = AllDbTypeConv(dbType), Size = size };
 						}
 						catch( AllDbNoCursorException )
 						{
@@ -407,10 +407,10 @@ namespace BrateDor.Data.AllDbClient
 						break;
 					case DatabaseType.DB2:
 						parameterName = parameterName.Replace("@", "");
-						Parameter = new DB2Parameter(parameterName, AllDbTypeConv(dbType), size);
+						Parameter = new DB2Parameter { ParameterName = parameterName, DbType = AllDbTypeConv(dbType), Size = size };
 						break;
 					case DatabaseType.Odbc:
-						Parameter = new OdbcParameter(parameterName, AllDbTypeConv(dbType), size);
+						Parameter = new OdbcParameter { ParameterName = parameterName, DbType = AllDbTypeConv(dbType), Size = size };
 						break;
 					case DatabaseType.OleDb:
 						try
@@ -479,13 +479,13 @@ namespace BrateDor.Data.AllDbClient
 				switch( AllDbControl.DBType )
 				{
 					case DatabaseType.Sql2000:
-						Parameter = new SqlParameter(parameterName, AllDbTypeConv(dbType), size, sourceColumn);
+						Parameter = new SqlParameter { ParameterName = parameterName, DbType = AllDbTypeConv(dbType), Size = size, SourceColumn = sourceColumn };
 						break;
 					case DatabaseType.Oracle:
 						try
 						{
 							parameterName = parameterName.Replace("@", "");
-							Parameter = new OracleParameter(parameterName, AllDbTypeConv(dbType), size, sourceColumn);
+							Parameter = new OracleParameter { ParameterName = parameterName, DbType = AllDbTypeConv(dbType), Size = size, SourceColumn = sourceColumn };
 						}
 						catch( AllDbNoCursorException )
 						{
@@ -500,10 +500,10 @@ namespace BrateDor.Data.AllDbClient
 						break;
 					case DatabaseType.DB2:
 						parameterName = parameterName.Replace("@", "");
-						Parameter = new DB2Parameter(parameterName, AllDbTypeConv(dbType), size, sourceColumn);
+						Parameter = new DB2Parameter { ParameterName = parameterName, DbType = AllDbTypeConv(dbType), Size = size, SourceColumn = sourceColumn };
 						break;
 					case DatabaseType.Odbc:
-						Parameter = new OdbcParameter(parameterName, AllDbTypeConv(dbType), size, sourceColumn);
+						Parameter = new OdbcParameter { ParameterName = parameterName, DbType = AllDbTypeConv(dbType), Size = size, SourceColumn = sourceColumn };
 						break;
 					case DatabaseType.OleDb:
 						try
@@ -579,14 +579,14 @@ namespace BrateDor.Data.AllDbClient
 				switch( AllDbControl.DBType )
 				{
 					case DatabaseType.Sql2000:
-						Parameter = new SqlParameter(parameterName, AllDbTypeConv(dbType), size, direction, isNullable, precision, scale, sourceColumn, sourceVersion, val);
+						Parameter = new SqlParameter { ParameterName = parameterName, DbType = AllDbTypeConv(dbType), Size = size, Direction = direction, IsNullable = isNullable, Precision = precision, Scale = scale, SourceColumn = sourceColumn, SourceVersion = sourceVersion, Value = val };
 						break;
 					case DatabaseType.Oracle:
 						try
 						{
 							// A Cursor request on Oracle falls through to the catch, which repeats
 							// the call with OracleType.Cursor and the same remaining arguments.
-							Parameter = new OracleParameter(parameterName, AllDbTypeConv(dbType), size, direction, isNullable, precision, scale, sourceColumn, sourceVersion, val);
+							Parameter = new OracleParameter { ParameterName = parameterName, DbType = AllDbTypeConv(dbType), Size = size, Direction = direction, IsNullable = isNullable, Precision = precision, Scale = scale, SourceColumn = sourceColumn, SourceVersion = sourceVersion, Value = val };
 						}
 						catch( AllDbNoCursorException )
 						{
@@ -600,10 +600,10 @@ namespace BrateDor.Data.AllDbClient
 						Parameter = new AsaParameter(parameterName, AllDbTypeConv(dbType), size, direction, isNullable, precision, scale, sourceColumn, sourceVersion, val);
 						break;
 					case DatabaseType.DB2:
-						Parameter = new DB2Parameter(parameterName, AllDbTypeConv(dbType), size, direction, isNullable, precision, scale, sourceColumn, sourceVersion, val);
+						Parameter = new DB2Parameter { ParameterName = parameterName, DbType = AllDbTypeConv(dbType), Size = size, Direction = direction, IsNullable = isNullable, Precision = precision, Scale = scale, SourceColumn = sourceColumn, SourceVersion = sourceVersion, Value = val };
 						break;
 					case DatabaseType.Odbc:
-						Parameter = new OdbcParameter(parameterName, AllDbTypeConv(dbType), size, direction, isNullable, precision, scale, sourceColumn, sourceVersion, val);
+						Parameter = new OdbcParameter { ParameterName = parameterName, DbType = AllDbTypeConv(dbType), Size = size, Direction = direction, IsNullable = isNullable, Precision = precision, Scale = scale, SourceColumn = sourceColumn, SourceVersion = sourceVersion, Value = val };
 						break;
 					case DatabaseType.OleDb:
 						try
