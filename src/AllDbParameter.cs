@@ -285,7 +285,7 @@ namespace BrateDor.Data.AllDbClient
 				switch( AllDbControl.DBType )
 				{
 					case DatabaseType.Sql2000:
-						Parameter = new SqlParameter(parameterName, AllDbTypeConv(dbType));
+						Parameter = new SqlParameter { ParameterName = parameterName, DbType = AllDbTypeConv(dbType) };
 						break;
 					case DatabaseType.Oracle:
 						// For Oracle, a Cursor request makes AllDbTypeConv throw before the
@@ -295,7 +295,7 @@ namespace BrateDor.Data.AllDbClient
 						try
 						{
 							parameterName = parameterName.Replace("@", "");
-							Parameter = new OracleParameter(parameterName, AllDbTypeConv(dbType));
+							Parameter = new OracleParameter { ParameterName = parameterName, DbType = AllDbTypeConv(dbType) };
 						}
 						catch( AllDbNoCursorException )
 						{
@@ -310,10 +310,10 @@ namespace BrateDor.Data.AllDbClient
 						break;
 					case DatabaseType.DB2:
 						parameterName = parameterName.Replace("@", "");
-						Parameter = new DB2Parameter(parameterName, AllDbTypeConv(dbType));
+						Parameter = new DB2Parameter { ParameterName = parameterName, DbType = AllDbTypeConv(dbType) };
 						break;
 					case DatabaseType.Odbc:
-						Parameter = new OdbcParameter(parameterName, AllDbTypeConv(dbType));
+						Parameter = new OdbcParameter { ParameterName = parameterName, DbType = AllDbTypeConv(dbType) };
 						break;
 					case DatabaseType.OleDb:
 						// The DbType's numeric value is cast directly to OleDbType. When the
