@@ -174,6 +174,11 @@ namespace BrateDor.Data.AllDbClient
 
 			// Get the text.
 			string returnText = _ResourceManger.GetString(command.StoredProcedure);			
+
+			if(returnText == null) 
+			{
+				throw new AllDbException("The Stored Procedure named '"+command.StoredProcedure+"' can't be found", null);
+			}
 			
 			if(returnText.Trim().StartsWith("("))
 			{

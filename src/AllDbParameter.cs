@@ -318,14 +318,14 @@ namespace BrateDor.Data.AllDbClient
 					case DatabaseType.OleDb:
 						// The DbType's numeric value is cast directly to OleDbType. When the
 						// OleDbParameter constructor rejects that number with
-						// ArgumentOutOfRangeException, the DbType overload is used instead.
+						// ArgumentOutOfRangeException, the parameter is built from the DbType instead.
 						try
 						{
 							Parameter = new OleDbParameter(parameterName, (OleDbType)AllDbTypeConv(dbType));
 						}
 						catch( ArgumentOutOfRangeException )
 						{
-							Parameter = new OleDbParameter(parameterName, AllDbTypeConv(dbType));
+							Parameter = new OleDbParameter { ParameterName = parameterName, DbType = AllDbTypeConv(dbType) };
 						}
 						break;
 				}
@@ -415,12 +415,11 @@ namespace BrateDor.Data.AllDbClient
 					case DatabaseType.OleDb:
 						try
 						{
-							// In the OleDb branch only the name and type reach the constructor.
-							Parameter = new OleDbParameter(parameterName, (OleDbType)AllDbTypeConv(dbType));
+							Parameter = new OleDbParameter(parameterName, (OleDbType)AllDbTypeConv(dbType), size);
 						}
 						catch( ArgumentOutOfRangeException )
 						{
-							Parameter = new OleDbParameter(parameterName, AllDbTypeConv(dbType));
+							Parameter = new OleDbParameter { ParameterName = parameterName, DbType = AllDbTypeConv(dbType), Size = size };
 						}
 						break;
 				}
@@ -508,12 +507,11 @@ namespace BrateDor.Data.AllDbClient
 					case DatabaseType.OleDb:
 						try
 						{
-							// In the OleDb branch only the name and type reach the constructor.
-							Parameter = new OleDbParameter(parameterName, (OleDbType)AllDbTypeConv(dbType));
+							Parameter = new OleDbParameter(parameterName, (OleDbType)AllDbTypeConv(dbType), size, sourceColumn);
 						}
 						catch( ArgumentOutOfRangeException )
 						{
-							Parameter = new OleDbParameter(parameterName, AllDbTypeConv(dbType));
+							Parameter = new OleDbParameter { ParameterName = parameterName, DbType = AllDbTypeConv(dbType), Size = size, SourceColumn = sourceColumn };
 						}
 						break;
 				}
@@ -570,9 +568,8 @@ namespace BrateDor.Data.AllDbClient
 		/// <param name="val">An object that is the value of the AllDbParameter. </param>
 		public AllDbParameter(string parameterName, AllDbType dbType, int size, ParameterDirection direction, bool isNullable, byte precision, byte scale, string sourceColumn, DataRowVersion sourceVersion, object val)
 		{
-			// Full constructor. Each engine receives every argument except the OleDb one, which
-			// receives only the name and type. This constructor does not strip "@" from the name
-			// for Oracle or DB2, unlike the shorter overloads.
+			// Full constructor. Each engine receives every argument, and Oracle and DB2 strip "@"
+			// from the name as the shorter overloads do.
 			Parameter = null;
 			try
 			{
@@ -586,6 +583,7 @@ namespace BrateDor.Data.AllDbClient
 						{
 							// A Cursor request on Oracle falls through to the catch, which repeats
 							// the call with OracleType.Cursor and the same remaining arguments.
+							parameterName = parameterName.Replace("@", "");
 							Parameter = new OracleParameter { ParameterName = parameterName, DbType = AllDbTypeConv(dbType), Size = size, Direction = direction, IsNullable = isNullable, Precision = precision, Scale = scale, SourceColumn = sourceColumn, SourceVersion = sourceVersion, Value = val };
 						}
 						catch( AllDbNoCursorException )
@@ -600,6 +598,7 @@ namespace BrateDor.Data.AllDbClient
 						Parameter = new AsaParameter(parameterName, AllDbTypeConv(dbType), size, direction, isNullable, precision, scale, sourceColumn, sourceVersion, val);
 						break;
 					case DatabaseType.DB2:
+						parameterName = parameterName.Replace("@", "");
 						Parameter = new DB2Parameter { ParameterName = parameterName, DbType = AllDbTypeConv(dbType), Size = size, Direction = direction, IsNullable = isNullable, Precision = precision, Scale = scale, SourceColumn = sourceColumn, SourceVersion = sourceVersion, Value = val };
 						break;
 					case DatabaseType.Odbc:
@@ -608,11 +607,11 @@ namespace BrateDor.Data.AllDbClient
 					case DatabaseType.OleDb:
 						try
 						{
-							Parameter = new OleDbParameter(parameterName, (OleDbType)AllDbTypeConv(dbType));
+							Parameter = new OleDbParameter(parameterName, (OleDbType)AllDbTypeConv(dbType), size, direction, isNullable, precision, scale, sourceColumn, sourceVersion, val);
 						}
 						catch( ArgumentOutOfRangeException )
 						{
-							Parameter = new OleDbParameter(parameterName, AllDbTypeConv(dbType));
+							Parameter = new OleDbParameter { ParameterName = parameterName, DbType = AllDbTypeConv(dbType), Size = size, Direction = direction, IsNullable = isNullable, Precision = precision, Scale = scale, SourceColumn = sourceColumn, SourceVersion = sourceVersion, Value = val };
 						}
 						break;
 				}

@@ -81,7 +81,7 @@ namespace AllDbClient.Tests
 		{
 			Engine.Choose(type);
 			var full = new AllDbParameter("@total", AllDbType.String, 12, ParameterDirection.InputOutput, true, 10, 2, "total", DataRowVersion.Original, "3.5");
-			Assert.Equal("@total", full.ParameterName);
+			Assert.Equal(type == DatabaseType.DB2 ? "total" : "@total", full.ParameterName);
 			Assert.Equal(AllDbType.String, full.AllDbType);
 			Assert.Equal(12, full.Size);
 			Assert.Equal(ParameterDirection.InputOutput, full.Direction);
@@ -119,6 +119,7 @@ namespace AllDbClient.Tests
 			Assert.Equal("Eve", parameters["@name"].Value);
 			Assert.Equal(4, parameters["@id"].Size);
 			Assert.Equal(4, parameters["id"].Size);
+			Assert.Equal("total", new AllDbParameter("@total", AllDbType.String, 12, ParameterDirection.Input, true, 0, 0, "total", DataRowVersion.Current, "x").ParameterName);
 		}
 
 		[Fact]
