@@ -85,7 +85,7 @@ namespace BrateDor.Data.AllDbClient
 				_SPResourceName = value;
 				// The resource is looked up in the assembly that calls this setter, so it must be
 				// set from the assembly that holds the resource.
-				_ResourceManger = new ResourceManager(_SPResourceName, Assembly.GetCallingAssembly());
+				_ResourceManager = new ResourceManager(_SPResourceName, Assembly.GetCallingAssembly());
 			}
 		}	
 		#endregion
@@ -118,14 +118,14 @@ namespace BrateDor.Data.AllDbClient
 		public static string StoredProcedure(string command) 
 		{
 			// Did the programmer forget to call StoredProcResourceName?
-			if(_ResourceManger == null) 
+			if(_ResourceManager == null) 
 			{
 				throw new AllDbException("Resource file not initialized", null);
 			}
 			
 
 			// Get the text.
-			string returnText = _ResourceManger.GetString(command);
+			string returnText = _ResourceManager.GetString(command);
 			
 			
 			// Did we actually get anything back?
@@ -164,7 +164,7 @@ namespace BrateDor.Data.AllDbClient
 
 		internal static void DeriveParameters(AllDbCommand command)
 		{
-			if(_ResourceManger == null) 
+			if(_ResourceManager == null) 
 			{
 				throw new AllDbException("Resource Manager not initialized", null);
 			}
@@ -173,7 +173,7 @@ namespace BrateDor.Data.AllDbClient
 			command.Parameters["@RETURN_VALUE"].Direction = System.Data.ParameterDirection.Output;
 
 			// Get the text.
-			string returnText = _ResourceManger.GetString(command.StoredProcedure);			
+			string returnText = _ResourceManager.GetString(command.StoredProcedure);			
 
 			if(returnText == null) 
 			{
@@ -446,7 +446,7 @@ namespace BrateDor.Data.AllDbClient
 		#region Private Members
 		private static DatabaseType _DBType = DatabaseType.Unknown;
 		private static string _SPResourceName = "";
-		private static ResourceManager _ResourceManger = null;
+		private static ResourceManager _ResourceManager = null;
 		private static bool _SPSupport = true;
 		private static bool ResRet = false;
 		#endregion
