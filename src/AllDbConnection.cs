@@ -152,7 +152,7 @@ namespace BrateDor.Data.AllDbClient
 		{
 			try 
 			{
-				Connection = connection.Connection as IDbConnection;
+				Connection = connection.Connection;
 			}
 			catch(SqlException e) 
 			{

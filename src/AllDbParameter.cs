@@ -1750,7 +1750,7 @@ namespace BrateDor.Data.AllDbClient
 				// The cast requires the provider parameter to implement ICloneable. If it does
 				// not, an InvalidCastException reaches the caller unwrapped.
 				parm.Parameter = (IDataParameter)((ICloneable)Parameter).Clone();
-				return (object)parm;
+				return parm;
 			}
 			catch (SqlException sqle)
 			{
