@@ -288,14 +288,14 @@ namespace BrateDor.Data.AllDbClient
             {
                 // The caller's wrapper is not the one added; later changes to it do not reach the
                 // command unless they affect a provider object it shares with the copy.
-                AllDbParameter win = new AllDbParameter(value);
+                AllDbParameter parm = new AllDbParameter(value);
                 // Provider Add returns the new item's position, which the next line uses to fetch
                 // it back.
-                int index = parmCollection.Add(win.Parameter);
+                int index = parmCollection.Add(parm.Parameter);
                 // Re-reading by index makes the returned wrapper hold the collection's own object,
                 // in case the provider stores something other than the instance passed in.
-                win.Parameter = (IDataParameter)parmCollection[index];
-                return win;
+                parm.Parameter = (IDataParameter)parmCollection[index];
+                return parm;
             }
 
             catch (System.Data.SqlClient.SqlException sqlEx) 
@@ -378,10 +378,10 @@ namespace BrateDor.Data.AllDbClient
 		{
             try
             {
-                AllDbParameter win = new AllDbParameter(parameterName, value);
-                int index = parmCollection.Add(win.Parameter);
-                win.Parameter = (IDataParameter)parmCollection[index];    
-                return win;
+                AllDbParameter parm = new AllDbParameter(parameterName, value);
+                int index = parmCollection.Add(parm.Parameter);
+                parm.Parameter = (IDataParameter)parmCollection[index];    
+                return parm;
             }
 
             catch (System.Data.SqlClient.SqlException sqlEx) 
@@ -422,10 +422,10 @@ namespace BrateDor.Data.AllDbClient
 		{
             try
             {
-                AllDbParameter win = new AllDbParameter(parameterName, dbType);
-                int index = parmCollection.Add(win.Parameter);
-                win.Parameter = (IDataParameter)parmCollection[index];
-                return win;
+                AllDbParameter parm = new AllDbParameter(parameterName, dbType);
+                int index = parmCollection.Add(parm.Parameter);
+                parm.Parameter = (IDataParameter)parmCollection[index];
+                return parm;
             }
 
             catch (System.Data.SqlClient.SqlException sqlEx) 
@@ -466,10 +466,10 @@ namespace BrateDor.Data.AllDbClient
 		{
             try
             {
-                AllDbParameter win = new AllDbParameter(parameterName, dbType, size);
-                int index = parmCollection.Add(win.Parameter);
-                win.Parameter = (IDataParameter)parmCollection[index];
-                return win;
+                AllDbParameter parm = new AllDbParameter(parameterName, dbType, size);
+                int index = parmCollection.Add(parm.Parameter);
+                parm.Parameter = (IDataParameter)parmCollection[index];
+                return parm;
             }
 
             catch (System.Data.SqlClient.SqlException sqlEx) 
@@ -510,10 +510,10 @@ namespace BrateDor.Data.AllDbClient
 		{
             try
             {
-                AllDbParameter win = new AllDbParameter(parameterName, dbType, size, sourceColumn);
-                int index = parmCollection.Add(win.Parameter);
-                win.Parameter = (IDataParameter)parmCollection[index];
-                return win;
+                AllDbParameter parm = new AllDbParameter(parameterName, dbType, size, sourceColumn);
+                int index = parmCollection.Add(parm.Parameter);
+                parm.Parameter = (IDataParameter)parmCollection[index];
+                return parm;
             }
 
             catch (System.Data.SqlClient.SqlException sqlEx) 
